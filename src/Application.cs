@@ -8,14 +8,12 @@ namespace VALNEVIK.Huxley.Context
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.API.AuditHistory;
     using VALNEVIK.Huxley.API.Core;
-    using VALNEVIK.Huxley.API.Enums;
     using VALNEVIK.Huxley.API.Security.Licensing;
     using VALNEVIK.Huxley.API.Services.Core;
     using VALNEVIK.Huxley.BusinessLayer.API.Repositories;
     using VALNEVIK.Huxley.BusinessLayer.Core;
     using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
     using VALNEVIK.Huxley.BusinessLayer.Repositories;
-    using VALNEVIK.Huxley.BusinessLayer.Security;
     using VALNEVIK.Huxley.BusinessLayer.TimeServices;
     using VALNEVIK.Huxley.Context.Licensing;
     using VALNEVIK.Huxley.DataAccessLayer.Utilities;
@@ -331,7 +329,7 @@ namespace VALNEVIK.Huxley.Context
                 ValidateFeatureMatching(fileProfile);
             }
 
-            return new CompanyFile(
+            return new BusinessLayer.Core.CompanyFile(
                 this,
                 connection,
                 serviceContext,
@@ -374,7 +372,7 @@ namespace VALNEVIK.Huxley.Context
             ValidateFeatureMatching(fileProfileDB);
             var serviceContext = CreateServiceContext(connection);
 
-            return new CompanyFile(this, connection, serviceContext, null, fileProfileDB, null);
+            return new BusinessLayer.Core.CompanyFile(this, connection, serviceContext, null, fileProfileDB, null);
         }
 
         /// <inheritdoc />

@@ -11,7 +11,6 @@ using VALNEVIK.Huxley.API.Services.Helpers.NewCompanyFileService;
 
 using VALNEVIK.Huxley.Services.Core;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.Extensions;
 using VALNEVIK.Huxley.VersionIndependent.Utilities;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;

@@ -1,0 +1,6 @@
+namespace VALNEVIK.Huxley.API.AuditHistory
+{
+    public interface IAuditHistoryNotifier
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALNEVIK.Huxley.API.AuditHistory
+{
+    public interface IAuditableService
+    {
+        void InjectAuditHistoryNotifier(IAuditHistoryNotifier notifier);
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALNEVIK.Huxley.API.Configuration
+{
+    public enum ComplianceRegion
+    {
+        Unknown
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.API.Configuration
+{
+    public interface IProductProfile
+    {
+        ComplianceRegion ComplianceRegion { get; }
+
+        ProductCode ProductCode { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALNEVIK.Huxley.API.Core
+{
+    public interface IBankFeedsAutoCategoryServiceBusConfigurationSettings
+    {
+        string ServiceBusUrl { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALNEVIK.Huxley.API.Core.Validation
+{
+    public enum RuleType
+    {
+        Error,
+        Warning
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALNEVIK.Huxley.API.Core.Validation
+{
+    public enum Severity
+    {
+        Error,
+        Warning
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALNEVIK.Huxley.API.Services.Helpers.NewCompanyFileService
+{
+    public interface INewCompanyFileRequestSettingPartnerUser
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.API.Services.Helpers.NewCompanyFileService
+{
+    public interface INewCompanyFileSettingsHelper
+    {
+        string SerializeToString(INewCompanyFileSettings settings);
+
+        INewCompanyFileSettings DeserializeFromString(string settings);
+    }
+}

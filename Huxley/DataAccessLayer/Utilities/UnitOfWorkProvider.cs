@@ -1,0 +1,35 @@
+using System.Data;
+using Mono.Data.Sqlite;
+using VALNEVIK.Huxley.API.Core;
+
+namespace VALNEVIK.Huxley.DataAccessLayer.Utilities
+{
+    /// <summary>
+    /// A company file is a SQLite file: a unit of work is an open connection to it.
+    /// </summary>
+    public class UnitOfWorkProvider
+    {
+        public IUnitOfWork GetUnitOfWork(IConnection connection, bool readOnly)
+        {
+            var builder = new SqliteConnectionStringBuilder(connection.ConnectionString) { ReadOnly = readOnly };
+            var sqliteConnection = new SqliteConnection(builder.ConnectionString);
+            sqliteConnection.Open();
+            return new UnitOfWork(sqliteConnection);
+        }
+
+        private class UnitOfWork : IUnitOfWork
+        {
+            public UnitOfWork(IDbConnection connection)
+            {
+                Connection = connection;
+            }
+
+            public IDbConnection Connection { get; private set; }
+
+            public void Dispose()
+            {
+                Connection.Dispose();
+            }
+        }
+    }
+}

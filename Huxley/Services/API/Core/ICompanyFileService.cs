@@ -1,0 +1,7 @@
+namespace VALNEVIK.Huxley.Services.API.Core
+{
+    public interface ICompanyFileService
+    {
+        string GetCompanyFileDataFileGuid(string companyFilePath);
+    }
+}

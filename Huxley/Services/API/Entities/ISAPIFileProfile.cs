@@ -1,0 +1,7 @@
+namespace VALNEVIK.Huxley.Services.API.Entities
+{
+    public interface ISAPIFileProfile
+    {
+        int FeatureSetMask { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALNEVIK.Huxley.Utilities.ARLive.WebServices
+{
+    public interface IWebServiceClientSettings
+    {
+    }
+}

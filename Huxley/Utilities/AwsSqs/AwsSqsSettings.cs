@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.Utilities.AwsSqs
+{
+    public class AwsSqsSettings
+    {
+        public string SqsUrl { get; set; }
+
+        public string QueueAccessKey { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALNEVIK.Huxley.Utilities.ServiceContext
+{
+    public interface IServiceContext
+    {
+        string ApplicationLicenceXml { get; set; }
+    }
+}

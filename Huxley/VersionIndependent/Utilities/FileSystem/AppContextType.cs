@@ -1,0 +1,8 @@
+namespace VALNEVIK.Huxley.VersionIndependent.Utilities.FileSystem
+{
+    public enum AppContextType
+    {
+        CurrentUser,
+        AllUsers
+    }
+}

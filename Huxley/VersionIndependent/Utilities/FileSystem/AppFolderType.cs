@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.VersionIndependent.Utilities.FileSystem
+{
+    public enum AppFolderType
+    {
+        Documents,
+        S3Program,
+        AllUsersDocumentsBasePath
+    }
+}

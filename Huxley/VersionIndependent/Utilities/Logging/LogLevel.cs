@@ -1,0 +1,8 @@
+namespace VALNEVIK.Huxley.VersionIndependent.Utilities.Logging
+{
+    public enum LogLevel
+    {
+        Error,
+        Fatal
+    }
+}
