@@ -12,7 +12,7 @@ using VALNEVIK.Huxley.Utilities;
 
 namespace VALNEVIK.Huxley.Stubs
 {
-    public class CompanyFileService : ISAPICompanyFileService, ICompanyFileService
+    public class CompanyFileService : ISAPICompanyFileService, ICompanyFileService, IService
     {
         private readonly string _libraryFolder;
         private readonly int _featureSetMask;
