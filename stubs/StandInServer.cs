@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.Threading;
 using Huxley.VersionIndependent.Client.API;
 using Microsoft.Win32;
 using VALNEVIK.Huxley.Library.API;
@@ -61,9 +62,21 @@ namespace VALNEVIK.Huxley.Stubs
             var port = FreePort();
             var host = new ServiceHost(service, new Uri(string.Format("net.tcp://localhost:{0}/{1}", port, path)));
             host.AddServiceEndpoint(contract, new NetTcpBinding(SecurityMode.None), string.Empty);
-            host.Open();
+            Open(host);
             _hosts.Add(host);
             return port;
+        }
+
+        /// <summary>
+        /// Opens the host on a thread of its own: under Mono, opening a host leaves a completed
+        /// ambient transaction on the thread that opens it, and a database connection opened later
+        /// on that thread fails.
+        /// </summary>
+        public static void Open(ServiceHost host)
+        {
+            var thread = new Thread(host.Open);
+            thread.Start();
+            thread.Join();
         }
     }
 }
