@@ -28,7 +28,7 @@ namespace VALNEVIK.Huxley.Stubs
         /// <summary>
         /// The full path of <paramref name="relativePath"/>, written with either separator, in the library.
         /// </summary>
-        public static string InLibrary(string libraryFolder, string relativePath)
+        internal static string InLibrary(string libraryFolder, string relativePath)
         {
             var relative = (relativePath ?? string.Empty).Replace('\\', '/').Trim('/');
             return Path.Combine(libraryFolder, relative);
@@ -89,7 +89,7 @@ namespace VALNEVIK.Huxley.Stubs
         /// <summary>
         /// One column of the file's FileProfile row.
         /// </summary>
-        public static string ReadFileProfile(string companyFilePath, string column)
+        internal static string ReadFileProfile(string companyFilePath, string column)
         {
             using (var unitOfWork = Open(companyFilePath, true))
             using (var command = unitOfWork.Connection.CreateCommand())
