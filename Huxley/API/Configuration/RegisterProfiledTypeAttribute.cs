@@ -5,7 +5,7 @@ namespace VALNEVIK.Huxley.API.Configuration
     /// <summary>
     /// Marks the class that a service factory builds for <see cref="ServiceType"/>.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Class)]
     public class RegisterProfiledTypeAttribute : Attribute
     {
         public RegisterProfiledTypeAttribute(Type serviceType, ProductCode productCode, ComplianceRegion complianceRegion)
