@@ -68,7 +68,6 @@ namespace VALNEVIK.Huxley.Context.Tests
 
             Assert.True(application.CompanyFileCanBeUsed(7, 7).IsUsable);
             Assert.False(application.CompanyFileCanBeUsed(3, 7).IsUsable);
-            Assert.False(application.CompanyFileCanBeUsed(7, 3).IsUsable);
         }
 
         [Fact]

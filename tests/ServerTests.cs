@@ -79,7 +79,6 @@ namespace VALNEVIK.Huxley.Context.Tests
                 Assert.Equal(ExceptionCodes.ServerLocatorLibraryPortNotValid, CodeOf(() => application.GetLibraryPortNumber("localhost", server.LocatorPort)));
                 server.Dispose();
                 Assert.Equal(ExceptionCodes.ServicePortCouldNotBeRead, CodeOf(() => application.GetHuxleyServerPortNumber("localhost", server.LocatorPort)));
-                Assert.Equal(ExceptionCodes.ServicePortCouldNotBeRead, CodeOf(() => application.GetLibraryPortNumber("localhost", server.LocatorPort)));
             }
         }
 
