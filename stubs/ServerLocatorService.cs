@@ -22,8 +22,15 @@ namespace VALNEVIK.Huxley.Stubs
 
         public int? GetServerPortNumber(string version)
         {
-            var server = _serverPorts.Where(pair => pair.Key.ToString(2) == version).ToList();
-            return server.Count == 0 ? (int?)null : server[0].Value;
+            foreach (var server in _serverPorts)
+            {
+                if (server.Key.ToString(2) == version)
+                {
+                    return server.Value;
+                }
+            }
+
+            return null;
         }
 
         public int? GetLibraryServerPortNumber()
