@@ -247,10 +247,8 @@ namespace VALNEVIK.Huxley.Context
         /// </returns>
         public string GetVersionedCurrentUserDocumentsPath(bool create)
         {
-            // This resolves the same path as GetCurrentUserDocumentsPath. Nothing version-specific
-            // is added here.
             return PathUtils.EnsurePath(
-                AppFolder.GetAppFolderPath(AppFolderType.Documents, AppContextType.CurrentUser), create);
+                Path.Combine(AppFolder.GetAppFolderPath(AppFolderType.Documents, AppContextType.CurrentUser), Version.ToString()), create);
         }
 
         /// <summary>
@@ -263,9 +261,8 @@ namespace VALNEVIK.Huxley.Context
         /// </returns>
         public string GetVersionedAllUsersDocumentsPath(bool create)
         {
-            // This resolves the same path as GetAllUsersDocumentsPath.
             return PathUtils.EnsurePath(
-                AppFolder.GetAppFolderPath(AppFolderType.Documents, AppContextType.AllUsers), create);
+                Path.Combine(AppFolder.GetAppFolderPath(AppFolderType.Documents, AppContextType.AllUsers), Version.ToString()), create);
         }
 
         /// <summary>Gets the current user application data path.</summary>

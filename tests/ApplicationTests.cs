@@ -37,10 +37,10 @@ namespace VALNEVIK.Huxley.Context.Tests
             var common = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
             var folders = new (Func<bool, string> Get, string Expected)[]
             {
+                (application.GetVersionedCurrentUserDocumentsPath, Path.Combine(documents, "VALNEVIK", "Huxley", "4.2.0.0")),
                 (application.GetCurrentUserDocumentsPath, Path.Combine(documents, "VALNEVIK", "Huxley")),
-                (application.GetVersionedCurrentUserDocumentsPath, Path.Combine(documents, "VALNEVIK", "Huxley")),
+                (application.GetVersionedAllUsersDocumentsPath, Path.Combine(common, "VALNEVIK", "Huxley", "4.2.0.0")),
                 (application.GetAllUsersDocumentsPath, Path.Combine(common, "VALNEVIK", "Huxley")),
-                (application.GetVersionedAllUsersDocumentsPath, Path.Combine(common, "VALNEVIK", "Huxley")),
                 (application.GetCurrentUserApplicationDataPath, Path.Combine(applicationData, "VALNEVIK", "Huxley")),
                 (application.GetAllUsersApplicationDataPath, Path.Combine(common, "VALNEVIK", "Huxley")),
                 (application.GetAllUsersDocumentsBasePath, Path.Combine(common, "VALNEVIK")),

@@ -79,66 +79,79 @@ namespace VALNEVIK.Huxley.Context.CompanyFile
                 // is filled.
                 if (IndustryTypeAcctList.ContainsKey(key))
                     return;
-                IndustryTypeAcctList[key] = new Dictionary<int, List<IAccount>>();
-                IndustryTypeListReady[key] = new Dictionary<int, bool>();
-                IndustryIDList[key] = new List<int>();
-                var profile = new ProductProfile(key.ComplianceRegion, key.ProductCode, false);
-                var xDoc = XDocument.Load(new StringReader(new NewDataManager(profile).GetObject("Account") as string));
-                var l = GetAccountTypeList(profile);
-                // Industry type 1 is the preferred type and is loaded before any other.
-                PreferIndustryType[key] = new List<int> { 1 };
-                foreach (var element in l)
+                try
                 {
-                    // Ids are parsed as plain integers using the current culture. The id match
-                    // below uses the same parse.
-                    var i = int.Parse(element.Attribute("id").Value, NumberStyles.Integer, CultureInfo.CurrentCulture);
-                    IndustryIDList[key].Add(i);
-                    IndustryTypeAcctList[key].Add(i, new List<IAccount>());
-                    var n = element.Attribute("name").Value;
-                    // AccountantImport and BuildYourOwn are marked ready at once with empty lists,
-                    // so no sample accounts are ever read for them.
-                    IndustryTypeListReady[key].Add(i, (n.Equals("AccountantImport") || n.Equals("BuildYourOwn")));
-                }
-                var accountDataSet = new DataTable("Account");
-                accountDataSet.Columns.Add("AcctType", typeof(short));
-                accountDataSet.Columns.Add("SubAcctType", typeof(short));
-                accountDataSet.Columns.Add("AccountNumber", typeof(int));
-                accountDataSet.Columns.Add("Identifier", typeof(string));
-                accountDataSet.Columns.Add("AccountName", typeof(string));
-                accountDataSet.Columns.Add("ChartLevel", typeof(short));
-                accountDataSet.Columns.Add("IsHeader", typeof(string));
-                // Pass 0 loads the preferred types and pass 1 loads all types. Ready types are
-                // skipped, so a type loaded in pass 0 is not read again in pass 1.
-                for (int iPass = 0; iPass < 2; iPass++)
-                {
-                    for (int i = 0, cnt = (0 == iPass) ? PreferIndustryType[key].Count : IndustryIDList[key].Count; i < cnt; i++)
+                    IndustryTypeAcctList[key] = new Dictionary<int, List<IAccount>>();
+                    IndustryTypeListReady[key] = new Dictionary<int, bool>();
+                    IndustryIDList[key] = new List<int>();
+                    var profile = new ProductProfile(key.ComplianceRegion, key.ProductCode, false);
+                    var xDoc = XDocument.Load(new StringReader(new NewDataManager(profile).GetObject("Account") as string));
+                    var l = GetAccountTypeList(profile);
+                    // Industry type 1 is the preferred type and is loaded before any other.
+                    PreferIndustryType[key] = new List<int> { 1 };
+                    foreach (var element in l)
                     {
-                        var industryType = (0 == iPass) ? PreferIndustryType[key].ElementAt(i) : IndustryIDList[key].ElementAt(i);
-                        if (IndustryTypeListReady[key][industryType])
-                            continue;
-                        // First throws if the Account resource has no AccountsList whose id equals
-                        // this industry type.
-                        var xAccts =
-                            xDoc.Element("ChartOfAccounts").Elements("AccountsList").First(
-                                cls => industryType == int.Parse(cls.Attribute("id").Value, NumberStyles.Integer, CultureInfo.CurrentCulture)).ToString();
-
-                        var accountsList = IndustryTypeAcctList[key][industryType];
-                        using (var reader = new StringReader(xAccts))
-                        {
-                            // ReadXml fills the fixed schema above. Only columns declared there
-                            // are typed the way GetAccountFromDataRow casts them.
-                            accountDataSet.ReadXml(reader);
-                        }
-
-                        // This query is deferred. AddRange must enumerate it before Clear runs
-                        // below, otherwise the rows would already be gone.
-                        var accounts = from row in accountDataSet.Rows.Cast<DataRow>() select GetAccountFromDataRow(row);
-                        accountsList.AddRange(accounts);
-                        // The same table is reused for every industry type, so it is cleared here
-                        // to stop rows from one type leaking into the next.
-                        accountDataSet.Clear();
-                        IndustryTypeListReady[key][industryType] = true;
+                        // Ids are parsed as plain integers using the current culture. The id match
+                        // below uses the same parse.
+                        var i = int.Parse(element.Attribute("id").Value, NumberStyles.Integer, CultureInfo.CurrentCulture);
+                        IndustryIDList[key].Add(i);
+                        IndustryTypeAcctList[key].Add(i, new List<IAccount>());
+                        var n = element.Attribute("name").Value;
+                        // AccountantImport and BuildYourOwn are marked ready at once with empty lists,
+                        // so no sample accounts are ever read for them.
+                        IndustryTypeListReady[key].Add(i, (n.Equals("AccountantImport") || n.Equals("BuildYourOwn")));
                     }
+                    var accountDataSet = new DataTable("Account");
+                    accountDataSet.Columns.Add("AcctType", typeof(short));
+                    accountDataSet.Columns.Add("SubAcctType", typeof(short));
+                    accountDataSet.Columns.Add("AccountNumber", typeof(int));
+                    accountDataSet.Columns.Add("Identifier", typeof(string));
+                    accountDataSet.Columns.Add("AccountName", typeof(string));
+                    accountDataSet.Columns.Add("ChartLevel", typeof(short));
+                    accountDataSet.Columns.Add("IsHeader", typeof(string));
+                    // Pass 0 loads the preferred types and pass 1 loads all types. Ready types are
+                    // skipped, so a type loaded in pass 0 is not read again in pass 1.
+                    for (int iPass = 0; iPass < 2; iPass++)
+                    {
+                        for (int i = 0, cnt = (0 == iPass) ? PreferIndustryType[key].Count : IndustryIDList[key].Count; i < cnt; i++)
+                        {
+                            var industryType = (0 == iPass) ? PreferIndustryType[key].ElementAt(i) : IndustryIDList[key].ElementAt(i);
+                            if (IndustryTypeListReady[key][industryType])
+                                continue;
+                            // First throws if the Account resource has no AccountsList whose id equals
+                            // this industry type.
+                            var xAccts =
+                                xDoc.Element("ChartOfAccounts").Elements("AccountsList").First(
+                                    cls => industryType == int.Parse(cls.Attribute("id").Value, NumberStyles.Integer, CultureInfo.CurrentCulture)).ToString();
+
+                            var accountsList = IndustryTypeAcctList[key][industryType];
+                            using (var reader = new StringReader(xAccts))
+                            {
+                                // ReadXml fills the fixed schema above. Only columns declared there
+                                // are typed the way GetAccountFromDataRow casts them.
+                                accountDataSet.ReadXml(reader);
+                            }
+
+                            // This query is deferred. AddRange must enumerate it before Clear runs
+                            // below, otherwise the rows would already be gone.
+                            var accounts = from row in accountDataSet.Rows.Cast<DataRow>() select GetAccountFromDataRow(row);
+                            accountsList.AddRange(accounts);
+                            // The same table is reused for every industry type, so it is cleared here
+                            // to stop rows from one type leaking into the next.
+                            accountDataSet.Clear();
+                            IndustryTypeListReady[key][industryType] = true;
+                        }
+                    }
+                }
+                catch
+                {
+                    // A build that fails midway is undone, so the key is not left half-built and
+                    // the next caller builds it again.
+                    IndustryTypeAcctList.Remove(key);
+                    IndustryTypeListReady.Remove(key);
+                    IndustryIDList.Remove(key);
+                    PreferIndustryType.Remove(key);
+                    throw;
                 }
             }
         }
@@ -315,15 +328,19 @@ namespace VALNEVIK.Huxley.Context.CompanyFile
                 };
 
             BuildIndustryAccList(key);
-            // This waits until the requested industry type is flagged ready. An AccountsListType
-            // that is not among the loaded ids throws KeyNotFoundException instead.
-            while ((!IndustryTypeListReady.ContainsKey(key)) || (!IndustryTypeListReady[key][newCompanyFileSettings.AccountsListType]))
+            lock (Lock)
             {
-                System.Threading.Thread.Sleep(100);
+                // This waits, releasing the lock, until the requested industry type is flagged
+                // ready. An AccountsListType that is not among the loaded ids throws
+                // KeyNotFoundException instead.
+                while ((!IndustryTypeListReady.ContainsKey(key)) || (!IndustryTypeListReady[key][newCompanyFileSettings.AccountsListType]))
+                {
+                    System.Threading.Monitor.Wait(Lock, 100);
+                }
+                // The cached list itself is returned, so every caller with the same key gets the
+                // same instance.
+                return IndustryTypeAcctList[key][newCompanyFileSettings.AccountsListType];
             }
-            // The cached list itself is returned, so every caller with the same key gets the same
-            // instance.
-            return IndustryTypeAcctList[key][newCompanyFileSettings.AccountsListType];
         }
 
         public IList<XElement> GetAccountTypeList(IProductProfile profile)
